@@ -26,7 +26,7 @@ public class MainFunct : MonoBehaviour
     private int GoAway;
 
     public float CurTimer;
-    private int CurTimer10;
+    private float CurTimer10;
 
     /// <summary>
     /// 0 is a normal level, 1 is hardcore and 2 is survival, chosen from the scene name in Start.
@@ -74,11 +74,10 @@ public class MainFunct : MonoBehaviour
 
         if (CurTime && finish != 1)
         {
-            // The time is kept in whole hundredths. The cast drops any fraction of a hundredth
-            // each frame, so at 60 fps (1.67 hundredths per frame) the timer gains only 1 per
-            // frame and runs slow.
-            CurTimer10 += (int)(Time.deltaTime * 100);
-            CurTimer = CurTimer10 / 100f;
+            // The time is kept in hundredths, fractions included, and shown rounded to whole
+            // hundredths.
+            CurTimer10 += Time.deltaTime * 100;
+            CurTimer = Mathf.Round(CurTimer10) / 100f;
             CurTime.GetComponent<TextMesh>().text = CurTimer + string.Empty;
         }
 

@@ -8,8 +8,8 @@ public class OilMeter : UnityEngine.MonoBehaviour {
 
 
     public void SetWeights(int w) {
-        // This uses integer division, so any w below 100 gives a scale of 0.
-        int scale = w /100;
+        // The bar's x scale is the weight as a fraction of 100.
+        float scale = w /100f;
 		float tmp_x_0 = scale;Vector3 tmp_localScale_0 = oil.transform.localScale;float tmpRef_x_0;Vector3 tmpRef_localScale_0;tmp_localScale_0.x = tmpRef_x_0 = tmp_x_0;oil.transform.localScale = tmpRef_localScale_0 = tmp_localScale_0;
     }
 

@@ -82,6 +82,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Ceil(float f) { return (float)Math.Ceiling(f); }
+        public static float Round(float f) { return (float)Math.Round(f); }
     }
 
     public static class Random
