@@ -56,13 +56,13 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
-    // Keeps its velocity: AddForce changes it over one fixed step, nothing moves by it.
+    // Keeps its velocity: AddForce changes it over one fixed step for a mass of 1, nothing moves
+    // by it.
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1;
 
-        public void AddForce(Vector2 force) { velocity = velocity + force * (Time.fixedDeltaTime / mass); }
+        public void AddForce(Vector2 force) { velocity = velocity + force * Time.fixedDeltaTime; }
     }
 
     public class Joint2D : Behaviour
@@ -131,7 +131,7 @@ namespace UnityEngine
     // An orthographic camera over a Screen.width by Screen.height screen.
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
+        const float orthographicSize = 5;
 
         public static Camera main
         {

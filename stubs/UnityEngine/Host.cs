@@ -64,10 +64,10 @@ namespace UnityEngine
             for (fixedTime += delta; fixedTime >= Time.fixedDeltaTime - 1e-5f && Time.timeScale > 0; fixedTime -= Time.fixedDeltaTime)
             {
                 Time.deltaTime = Time.fixedDeltaTime;
-                Each(b => b.started, "FixedUpdate");
+                Each("FixedUpdate");
             }
             Time.deltaTime = delta;
-            Each(b => b.started, "Update");
+            Each("Update");
             Input.tapped = false;
             foreach (var d in doomed.ToArray())
             {
@@ -117,9 +117,9 @@ namespace UnityEngine
                 }
         }
 
-        static void Each(Func<MonoBehaviour, bool> which, string message)
+        static void Each(string message)
         {
-            foreach (var b in Behaviours(which))
+            foreach (var b in Behaviours(b => b.started))
                 if (!b.destroyed && b.gameObject.active) Call(b, message, null);
         }
 
