@@ -45,7 +45,7 @@ public class Game
                 if (!target) return new List<string> { "no object named " + arg };
                 if (words[0] == "show") return new List<string> { Show(target) };
                 if (words[0] == "tap") Host.Tap(Camera.main.WorldToScreenPoint(target.transform.position));
-                else if (!Contacts.Change(target, words[0] == "touch")) return new List<string> { arg + " has no collider" };
+                else if (!Contacts.Change(target, words[0] == "touch")) return new List<string> { "no contact with " + arg + ": it has no collider, or there is no hero" };
                 Step();
                 break;
             case "steer":
