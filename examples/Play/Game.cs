@@ -15,6 +15,7 @@ public class Game
     public Game(string scene)
     {
         Host.Start(scene);
+        UnityEngine.Object.DontDestroyOnLoad(new GameObject("physics").AddComponent<Contacts>().gameObject);
         Step();
     }
 
@@ -24,8 +25,6 @@ public class Game
         var camera = Camera.main;
         Host.Step(Frame);
         if (!ReferenceEquals(Camera.main, camera)) Host.Step(Frame);
-        if (!GameObject.Find("physics"))
-            UnityEngine.Object.DontDestroyOnLoad(new GameObject("physics").AddComponent<Contacts>().gameObject);
     }
 
     // Runs one command and returns the lines to print.
