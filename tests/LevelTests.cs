@@ -85,12 +85,13 @@ public class LevelTests : Session
         Assert.Same(segments[0].GetComponent<Rigidbody2D>(), joints[1].connectedBody);
         Assert.Same(Find("face").GetComponent<Rigidbody2D>(), joints[2].connectedBody);
 
-        Do("steer 1", "wait 0.05");
-        Assert.Equal("eye1", Sprite("eye1"));
+        Do("steer 1", "wait 0.15");
+        Assert.Equal("eye2", Sprite("eye1"));
         Do("wait 0.1");
-        Assert.Equal("eye2", Sprite("eye2"));
+        Assert.Equal("eye3", Sprite("eye2"));
 
         Do("steer 0", "touch ground", "jump on", "wait 0.05", "jump off", "wait 2.9");
+        Assert.Equal("eye0", Sprite("eye1"));
         Assert.NotNull(Find("piece(Clone)").GetComponent<Rigidbody2D>());
         Do("wait 0.1");
         Assert.Null(Find("piece(Clone)").GetComponent<Rigidbody2D>());
