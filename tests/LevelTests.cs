@@ -201,7 +201,7 @@ public class LevelTests : Session
     }
 
     [Fact]
-    public void A_secret_counts_once_per_id_and_a_secret_point_once_per_level()
+    public void A_secret_counts_once_per_level_and_a_secret_point_once_per_level()
     {
         Start("1", "touch secret", "touch secret_point");
         Assert.Equal(1, PlayerPrefs.GetInt("Secrets"));
@@ -210,7 +210,8 @@ public class LevelTests : Session
         Do("load 1", "touch secret_point");
         Assert.Null(Find("secret"));
         Assert.Equal(1, PlayerPrefs.GetInt("SecretCount"));
-        Do("load 2", "touch secret_point");
+        Do("load 2", "touch secret", "touch secret_point");
+        Assert.Equal(2, PlayerPrefs.GetInt("Secrets"));
         Assert.Equal(2, PlayerPrefs.GetInt("SecretCount"));
     }
 

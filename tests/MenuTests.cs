@@ -36,21 +36,16 @@ public class MenuTests : Session
     }
 
     [Fact]
-    public void Play_shop_and_back_slide_the_menu_and_the_tapped_button_pulses()
+    public void Play_and_back_slide_the_menu_and_the_tapped_button_pulses()
     {
         Start("menu", "tap play", "wait 0.1");
         Assert.Equal(1, At("Metrica").position.y);
         Assert.InRange(At("menu").position.x, -30f, -20f);
         Do("wait 0.2");
         Assert.Equal(-50, At("menu").position.x);
+        Assert.Equal(new[] { "hardcore is off the screen" }, Do("tap hardcore"));
 
-        Do("tap shop", "wait 0.02");
-        Assert.InRange(At("shop").localScale.x, 0.85f, 0.9f);
-        Do("wait 0.5");
-        Assert.Equal(-100, At("menu").position.x);
-        Assert.Equal(1, At("shop").localScale.x);
-
-        Do("tap back");
+        Do("tap levels/back");
         Assert.Equal(0, At("menu").position.x);
         Assert.Contains("scene help", Do("tap help_us"));
     }
@@ -73,16 +68,21 @@ public class MenuTests : Session
 
         Assert.NotNull(Find("levels/3/lock"));
         Assert.Equal("Button", Find("levels/3").tag);
-        Assert.Empty(Do("tap levels/3", "wait 0.2"));
+        Assert.Empty(Do("tap play", "wait 0.3", "tap levels/3", "wait 0.2"));
         Assert.Equal("menu", Application.loadedLevelName);
 
         Assert.Contains("scene 2", Do("tap levels/2"));
+        Assert.Equal(12, At("Metrica").position.y);
     }
 
     [Fact]
-    public void Shop_buys_with_enough_gems_selects_owned_skins_free_and_highlights_the_selected()
+    public void Shop_slides_in_buys_with_enough_gems_selects_owned_skins_free_highlights_the_selected_and_goes_back()
     {
-        Start("menu");
+        Start("menu", "tap shop", "wait 0.02");
+        Assert.InRange(At("shop").localScale.x, 0.85f, 0.9f);
+        Do("wait 0.5");
+        Assert.Equal(-100, At("menu").position.x);
+        Assert.Equal(1, At("shop").localScale.x);
         Assert.Equal("10", Text("skins/2/t_price"));
         Do("tap skins/3", "wait 0.1");
         Assert.Equal(10, PlayerPrefs.GetInt("Gem"));
@@ -100,6 +100,8 @@ public class MenuTests : Session
         Do("tap skins/0", "wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt("skin"));
         Assert.Equal(0, PlayerPrefs.GetInt("Gem"));
+        Do("tap skins/back");
+        Assert.Equal(0, At("menu").position.x);
     }
 
     [Fact]
@@ -108,7 +110,9 @@ public class MenuTests : Session
         Start("menu");
         Assert.Contains("scene hardcore", Do("tap hardcore"));
         Assert.Equal(9, PlayerPrefs.GetInt("Gem"));
+        Assert.Equal(2, At("Metrica").position.y);
         Assert.Contains("scene menu", Do("touch spike", "wait 2"));
+        Assert.Single(Host.Objects, o => o.name == "Metrica");
         Assert.Equal(1, PlayerPrefs.GetInt("hardcored"));
         Assert.Equal("9", Text("tt_gems"));
     }

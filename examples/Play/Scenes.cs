@@ -86,7 +86,8 @@ public static class Scenes
     {
         Camera();
         Make("UIData").AddComponent<UIData>();
-        Make("Metrica");
+        // The analytics object that carries the picked mode to the next scene; made once.
+        if (!GameObject.Find("Metrica")) Object.DontDestroyOnLoad(Make("Metrica"));
         Palette();
         var music = Make("music");
         music.AddComponent<AudioSource>();
@@ -125,6 +126,7 @@ public static class Scenes
 
         // Skin shop, 100 to the right: the item's name is the skin number.
         var skins = Make("skins", 100, 0, menu);
+        Sprite(Box(Make("back", -7, 4, skins, "Button")));
         Text("tt_gems2", 0, 4, skins);
         var prices = new[] { 0, 5, 10, 20, 30, 50 };
         for (int i = 0; i < prices.Length; i++)
@@ -235,12 +237,13 @@ public static class Scenes
         var face = Hero(joyRight);
 
         Box(Make("wall", 3, 1), 1, 4);
+        var level = Application.loadedLevelName;
         var gem = Box(Sprite(Make("gem", 6, 0, null, "Gem")), 1, 1, true).AddComponent<OnGem>();
-        gem.ID = "gem_a";
+        gem.ID = level + "_gem_a";
         var freeGem = Box(Sprite(Make("gem_free", 7, 0, null, "Gem")), 1, 1, true).AddComponent<OnGem>();
-        freeGem.ID = "gem_b";
+        freeGem.ID = level + "_gem_b";
         freeGem.NoDestroy = true;
-        Box(Sprite(Make("secret", 8, 2, null, "Secret")), 1, 1, true).AddComponent<OnSecretsTrigger>().ID = "secret_a";
+        Box(Sprite(Make("secret", 8, 2, null, "Secret")), 1, 1, true).AddComponent<OnSecretsTrigger>().ID = level + "_secret_a";
         Box(Make("secret_point", 8, 4), 1, 1, true).AddComponent<SecretPoint>();
         Box(Sprite(Make("trigHealth", 0, 0, Make("health_body", 0, 0, Make("health", 9, 0)))), 1, 1, true);
         Box(Make("finish", 40, 0, null, "Finish"), 1, 2, true);
