@@ -43,9 +43,12 @@ public class Game
             case "show":
                 if (!target) return new List<string> { "no object named " + arg };
                 if (words[0] == "show") return new List<string> { Show(target) };
-                var point = Camera.main.WorldToScreenPoint(target.transform.position);
-                if (words[0] == "tap" && (point.x < 0 || point.x > Screen.width || point.y < 0 || point.y > Screen.height)) return new List<string> { arg + " is off the screen" };
-                if (words[0] == "tap") Host.Tap(point);
+                if (words[0] == "tap")
+                {
+                    var point = Camera.main.WorldToScreenPoint(target.transform.position);
+                    if (point.x < 0 || point.x > Screen.width || point.y < 0 || point.y > Screen.height) return new List<string> { arg + " is off the screen" };
+                    Host.Tap(point);
+                }
                 else if (!Contacts.Change(target, words[0] == "touch")) return new List<string> { "no contact with " + arg + ": it has no collider, or there is no hero" };
                 Step();
                 break;
