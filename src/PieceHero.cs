@@ -20,7 +20,7 @@ public class PieceHero : MonoBehaviour {
 		Destroy(GetComponent<TrailRenderer>());
 		Destroy(GetComponent<TrailRenderer>());
 		Destroy(GetComponent<TrailRenderer>());
-		Destroy(GetComponent<DistanceJoint2D>());
+		DestroyImmediate(GetComponent<DistanceJoint2D>());
 		Destroy(GetComponent<DistanceJoint2D>());
 		Destroy(this);
 	}

@@ -180,6 +180,7 @@ public static class Scenes
         piece.AddComponent<Rigidbody2D>();
         piece.AddComponent<TrailRenderer>();
         piece.AddComponent<DistanceJoint2D>();
+        piece.AddComponent<DistanceJoint2D>();
         piece.AddComponent<ApplyColor>();
         piece.AddComponent<PieceHero>();
 

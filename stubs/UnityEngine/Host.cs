@@ -73,8 +73,7 @@ namespace UnityEngine
             {
                 doomed.Remove(d);
                 if (d.Value > delta) doomed.Add(new KeyValuePair<Object, float>(d.Key, d.Value - delta));
-                else if (d.Key is GameObject go) Remove(go);
-                else if (d.Key is Component c && !c.destroyed) { c.destroyed = true; c.owner.components.Remove(c); }
+                else Drop(d.Key);
             }
             if (pendingLoad != null) Load(pendingLoad);
         }
@@ -165,6 +164,12 @@ namespace UnityEngine
         }
 
         internal static void Doom(Object obj, float delay) { doomed.Add(new KeyValuePair<Object, float>(obj, delay)); }
+
+        internal static void Drop(Object obj)
+        {
+            if (obj is GameObject go) Remove(go);
+            else if (obj is Component c && !c.destroyed) { c.destroyed = true; c.owner.components.Remove(c); }
+        }
 
         static void Remove(GameObject go)
         {

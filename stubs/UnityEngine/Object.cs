@@ -22,6 +22,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t) { if (obj) Host.Doom(obj, t); }
+        public static void DestroyImmediate(Object obj) { if (obj) Host.Drop(obj); }
         public static void DontDestroyOnLoad(Object target) { ((GameObject)target).keepOnLoad = true; }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
