@@ -12,7 +12,7 @@ public class CameraMovement : UnityEngine.MonoBehaviour {
 	/// object is destroyed.
 	/// </summary>
 	public void  Update (){
-		if(!hero){hero = GameObject.Find("face");}
+		if(!hero){hero = GameObject.Find("face"); if(!hero){return;}}
 		// Each frame the camera closes 7% of the x gap and 15% of the y gap, aiming 2 units above
 		// the hero. A 10 unit x gap becomes 9.3 after one frame.
 		float tmp_x_0 = transform.position.x - (transform.position.x - hero.transform.position.x) * 0.07f;

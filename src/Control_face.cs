@@ -117,7 +117,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
             // A side contact is one more than 0.2 to the left or right of the centre. The wall
             // jump direction points away from that contact.
             if ((point.x > ((Component)this).transform.position.x + 0.2F) || (!(point.x >= ((Component)this).transform.position.x - 0.2F))) {
-                if (point.y<((Component)this).transform.position.y + 0.2F || !(point.y <= ((Component)this).transform.position.y - 0.2F)) {
+                if (point.y<((Component)this).transform.position.y + 0.2F && !(point.y <= ((Component)this).transform.position.y - 0.2F)) {
                     if (!(jump_delay>=0)) {
                     jump=0;((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity * 0 ;
                     if (!(point.x <=((Component)this).transform.position.x)){side_jump=-1;}

@@ -158,8 +158,8 @@ public class menu : MonoBehaviour
         GameObject.Find("tt_survtime").GetComponent<TextMesh>().text = PlayerPrefs.GetFloat("survivalt") + string.Empty;
 
         // The survival place shrinks as the time grows, for example 175 s gives 917. A stored time
-        // of 0 divides by zero.
-        GameObject.Find("tt_survplace").GetComponent<TextMesh>().text = Mathf.Ceil((175 / PlayerPrefs.GetFloat("survivalt") * 917)) + string.Empty;
+        // of 0 shows place 0, as the hardcore place does.
+        GameObject.Find("tt_survplace").GetComponent<TextMesh>().text = (PlayerPrefs.GetFloat("survivalt") == 0 ? 0 : Mathf.Ceil((175 / PlayerPrefs.GetFloat("survivalt") * 917))) + string.Empty;
     }
 
     public virtual void Main()
