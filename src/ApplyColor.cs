@@ -12,13 +12,13 @@ public class ApplyColor : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public void  Start (){
 		skin = PlayerPrefs.GetInt("skin");
-		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).color = ((ColorCircleData)MainColor.GetComponent(typeof(ColorCircleData))).colors[skin];
+		GetComponent<SpriteRenderer>().color = MainColor.GetComponent<ColorCircleData>().colors[skin];
 		// The trail colours are only set when a TrailRenderer is attached, and plain sprites skip
 		// that block.
-		if(((TrailRenderer)GetComponent(typeof(TrailRenderer)))){
-		((TrailRenderer)GetComponent(typeof(TrailRenderer))).material.SetColor ("_EmisColor", ((ColorCircleData)MainColor.GetComponent(typeof(ColorCircleData))).colors[skin]);
-		((TrailRenderer)GetComponent(typeof(TrailRenderer))).startColor = ((ColorCircleData)MainColor.GetComponent(typeof(ColorCircleData))).colors[skin];
-		((TrailRenderer)GetComponent(typeof(TrailRenderer))).endColor = ((ColorCircleData)MainColor.GetComponent(typeof(ColorCircleData))).colors[skin];}
+		if(GetComponent<TrailRenderer>()){
+		GetComponent<TrailRenderer>().material.SetColor ("_EmisColor", MainColor.GetComponent<ColorCircleData>().colors[skin]);
+		GetComponent<TrailRenderer>().startColor = MainColor.GetComponent<ColorCircleData>().colors[skin];
+		GetComponent<TrailRenderer>().endColor = MainColor.GetComponent<ColorCircleData>().colors[skin];}
 	}
 
 	public void  Update (){

@@ -48,11 +48,11 @@ public class Control_face : UnityEngine.MonoBehaviour {
 		if (joyRight.active == joyRight_active && !(jump_delay >=0)) {if (jump != 2 && weght>0) {jump = 1;} BroadcastMessage("AnimateState", 1);}
 		// Each jump costs 5 mass, alternates between two splash sounds and clears velocity, so
 		// jump height does not depend on how fast the hero was falling.
-		if (jump == 1) {jump = 2;if(!NoHeroPiece){CorrectWight(-5);} Instantiate(partSplash, transform.position, transform.rotation); if(!NoHeroPiece){Instantiate(HeroPiece, transform.position, transform.rotation);} s_hlup = 1 - s_hlup; if(s_hlup==1){s_hlup1.GetComponent<AudioSource>().Play();} if(s_hlup==0){s_hlup2.GetComponent<AudioSource>().Play();} ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity * 0; ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).AddForce(transform.up * 950);
+		if (jump == 1) {jump = 2;if(!NoHeroPiece){CorrectWight(-5);} Instantiate(partSplash, transform.position, transform.rotation); if(!NoHeroPiece){Instantiate(HeroPiece, transform.position, transform.rotation);} s_hlup = 1 - s_hlup; if(s_hlup==1){s_hlup1.GetComponent<AudioSource>().Play();} if(s_hlup==0){s_hlup2.GetComponent<AudioSource>().Play();} GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0; GetComponent<Rigidbody2D>().AddForce(transform.up * 950);
 				// For a wall jump, side_jump pushes the hero away from the wall. timer_velo then
 				// keeps that sideways velocity for 0.2 s.
-				if(side_jump!=0){((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).AddForce(transform.up * 85);
-					((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).AddForce(transform.right * 400 * side_jump);
+				if(side_jump!=0){GetComponent<Rigidbody2D>().AddForce(transform.up * 85);
+					GetComponent<Rigidbody2D>().AddForce(transform.right * 400 * side_jump);
 					timer_velo = 0.2F;}
 				// If the wall contact timer is still running, steered movement pauses for 0.2 s so
 				// it does not cancel the wall jump.
@@ -61,7 +61,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
             {BroadcastMessage("AnimateState", 1); xImp = CnControls.CnInputManager.GetAxis("Horizontal"); float tmp_z_0 = heroMover.transform.localEulerAngles.z - xImp * Time.fixedDeltaTime * 500;Vector3 tmp_localEulerAngles_0 = heroMover.transform.localEulerAngles;float tmpRef_z_0;Vector3 tmpRef_localEulerAngles_0;tmp_localEulerAngles_0.z = tmpRef_z_0 = tmp_z_0;heroMover.transform.localEulerAngles = tmpRef_localEulerAngles_0 = tmp_localEulerAngles_0;
 			// Outside the wall jump window, steering clears horizontal velocity, so motion comes
 			// only from the Translate call below.
-			if(!(timer_velo >=0)){int tmp_x_0 = 0;Vector2 tmp_velocity_0 = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity;float tmpRef_x_0;Vector2 tmpRef_velocity_0;tmp_velocity_0.x = tmpRef_x_0 = tmp_x_0;((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = tmpRef_velocity_0 = tmp_velocity_0;}
+			if(!(timer_velo >=0)){int tmp_x_0 = 0;Vector2 tmp_velocity_0 = GetComponent<Rigidbody2D>().velocity;float tmpRef_x_0;Vector2 tmpRef_velocity_0;tmp_velocity_0.x = tmpRef_x_0 = tmp_x_0;GetComponent<Rigidbody2D>().velocity = tmpRef_velocity_0 = tmp_velocity_0;}
 		
 		// The eye is mirrored by flipping the sign of its x scale, only when it faces the other
 		// way.
@@ -73,7 +73,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
 		if (!(timer_move >=0)) {transform.Translate(new Vector3(xImp, 0, 0) * (Speed * Time.fixedDeltaTime));}
 		// While timer_coll runs, velocity is damped 30% per step to make wall contact sticky. It
 		// counts down with deltaTime, which inside FixedUpdate equals the fixed step.
-		if (!(timer_coll >=0)) {side_jump=0;} else {((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity * 0.7F ;timer_coll -= Time.deltaTime;}
+		if (!(timer_coll >=0)) {side_jump=0;} else {GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0.7F ;timer_coll -= Time.deltaTime;}
     }
 
 	/// <summary>
@@ -92,7 +92,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
         // The grandparent of the health trigger is destroyed, so the trigger must sit two levels
         // below the pickup root.
         if (coll.gameObject.name == "trigHealth") {CorrectWight(5); Destroy(coll.transform.parent.transform.parent.gameObject); Instantiate(partSplash, transform.position, transform.rotation);}
-        if (coll.gameObject.tag == "Finish") {((Camera)Camera.main).BroadcastMessage("SetFinish", 1);}
+        if (coll.gameObject.tag == "Finish") {Camera.main.BroadcastMessage("SetFinish", 1);}
         if (coll.gameObject.tag == "Gem") {Destroy(coll.gameObject); coll.BroadcastMessage("GetGem");}
         if (coll.gameObject.tag == "Secret") {Destroy(coll.gameObject); coll.BroadcastMessage("GetSecret");}
     }
@@ -106,29 +106,29 @@ public class Control_face : UnityEngine.MonoBehaviour {
 	public void OnCollisionStay2D(Collision2D coll) {
 		foreach (ContactPoint2D contact in coll.contacts) { Vector2 point = contact.point;
 			// A contact more than 0.25 below the centre counts as ground and gives a normal jump.
-			if(!(point.y>=((Component)this).transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
+			if(!(point.y>=transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
 		}
 	}
 
 	public void OnCollisionEnter2D(Collision2D coll) {
 		// Death destroys the hero's parent, so the hero must always have a parent.
-		if(coll.gameObject.tag == "Killer"){Instantiate(partSplashBig, transform.position, transform.rotation); ((Camera)Camera.main).BroadcastMessage("SetDead", 1);Destroy(gameObject.transform.parent.gameObject);s_hlup1.GetComponent<AudioSource>().Play();}
+		if(coll.gameObject.tag == "Killer"){Instantiate(partSplashBig, transform.position, transform.rotation); Camera.main.BroadcastMessage("SetDead", 1);Destroy(gameObject.transform.parent.gameObject);s_hlup1.GetComponent<AudioSource>().Play();}
 	    foreach (ContactPoint2D contact in coll.contacts) { Vector2 point = contact.point;
             // A side contact is one more than 0.2 to the left or right of the centre. The wall
             // jump direction points away from that contact.
-            if ((point.x > ((Component)this).transform.position.x + 0.2F) || (!(point.x >= ((Component)this).transform.position.x - 0.2F))) {
-                if (point.y<((Component)this).transform.position.y + 0.2F && !(point.y <= ((Component)this).transform.position.y - 0.2F)) {
+            if ((point.x > transform.position.x + 0.2F) || (!(point.x >= transform.position.x - 0.2F))) {
+                if (point.y<transform.position.y + 0.2F && !(point.y <= transform.position.y - 0.2F)) {
                     if (!(jump_delay>=0)) {
-                    jump=0;((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity * 0 ;
-                    if (!(point.x <=((Component)this).transform.position.x)){side_jump=-1;}
-                    if (!(point.x >=((Component)this).transform.position.x)){side_jump=1;}
+                    jump=0;GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0 ;
+                    if (!(point.x <=transform.position.x)){side_jump=-1;}
+                    if (!(point.x >=transform.position.x)){side_jump=1;}
                     timer_coll = 0.4F;
                     CollEntered = coll.gameObject;}
                 }
             }
-            if (!(point.y>=((Component)this).transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
+            if (!(point.y>=transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
             // Contact above the head stops motion and starts the same 0.4 s sticky timer.
-            if (!(point.y<=((Component)this).transform.position.y+0.25F)){ ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity = ((Rigidbody2D)GetComponent(typeof(Rigidbody2D))).velocity * 0 ;
+            if (!(point.y<=transform.position.y+0.25F)){ GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0 ;
                     timer_coll = 0.4F;
                         CollEntered = coll.gameObject;}
             }

@@ -17,8 +17,8 @@ public class EyeAnimate : MonoBehaviour
 	}
 	
 	public virtual void Update () {
-		SpriteRenderer sp1 = eye1.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
-		SpriteRenderer sp2 = eye2.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+		SpriteRenderer sp1 = eye1.GetComponent<SpriteRenderer>();
+		SpriteRenderer sp2 = eye2.GetComponent<SpriteRenderer>();
 
 		// Over two seconds: frame 1, then 2 below 1.9, 3 below 1.8, back to 2 below 1.7 and to 1
 		// below 1.6, so spr needs at least four sprites.
@@ -36,8 +36,8 @@ public class EyeAnimate : MonoBehaviour
 	}
 
 	public virtual void AnimateState(int n){
-		SpriteRenderer sp1 = eye1.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
-		SpriteRenderer sp2 = eye2.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer;
+		SpriteRenderer sp1 = eye1.GetComponent<SpriteRenderer>();
+		SpriteRenderer sp2 = eye2.GetComponent<SpriteRenderer>();
 
 		if (n == 0){
 			sp1.sprite = spr[0];

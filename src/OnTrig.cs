@@ -12,7 +12,7 @@ public class OnTrig : MonoBehaviour {
 	public virtual void OnTriggerEnter2D (Collider2D coll)
 	{
 		if (coll.gameObject.tag == "Hero"){
-			GameObject newBullet = Instantiate(pref, pref.transform.position,pref.transform.rotation) as GameObject;
+			GameObject newBullet = Instantiate(pref, pref.transform.position,pref.transform.rotation);
 			// Parented to the camera so it stays at a fixed place on screen.
 			newBullet.transform.parent = Camera.main.transform;
 			newBullet.transform.localPosition = new Vector3(-2.75f,-1f,0f);

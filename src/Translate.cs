@@ -10,7 +10,7 @@ public class Translate : UnityEngine.MonoBehaviour {
 
     public void Start() {
 		// The enum name is compared as text. Every language except Russian gets the English label.
-		if(Application.systemLanguage + string.Empty=="Russian") {((TextMesh)GetComponent(typeof(TextMesh))).text = Rus;} else {((TextMesh)GetComponent(typeof(TextMesh))).text = Eng;}
+		if(Application.systemLanguage + string.Empty=="Russian") {GetComponent<TextMesh>().text = Rus;} else {GetComponent<TextMesh>().text = Eng;}
 		
     }
 

@@ -22,13 +22,13 @@ public class generateDish : UnityEngine.MonoBehaviour {
 		dest_segment = dest_segment2;
 		size_segment2 =  (size_segment-0.22F) / count_segment;
 		while (!(count_segment<=0)) {
-			GameObject Clone = ((GameObject)Instantiate(s1, s1.transform.position, s1.transform.rotation));
-			((DistanceJoint2D)Clone.GetComponent(typeof(DistanceJoint2D))).distance = dest_segment;
+			GameObject Clone = Instantiate(s1, s1.transform.position, s1.transform.rotation);
+			Clone.GetComponent<DistanceJoint2D>().distance = dest_segment;
 			Clone.transform.localScale = new Vector3(size_segment, size_segment, size_segment);
 			Clone.transform.parent = face.transform;
 			// The first clone becomes g1. Every second clone is connected to it, and the others
 			// keep their prefab connection.
-			if(tab==0){g1 = Clone;} else {((Joint2D)Clone.GetComponent(typeof(DistanceJoint2D))).connectedBody = (Rigidbody2D)g1.GetComponent(typeof(Rigidbody2D));}
+			if(tab==0){g1 = Clone;} else {Clone.GetComponent<DistanceJoint2D>().connectedBody = g1.GetComponent<Rigidbody2D>();}
 			tab = 1 - tab;
 			size_segment = size_segment - size_segment2;
 			dest_segment = dest_segment + dest_segment2;

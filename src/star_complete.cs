@@ -17,7 +17,7 @@ public class star_complete : UnityEngine.MonoBehaviour {
 		// sound and removes this timer.
 		if (!(timer >=0)) {
 			int tmp_x_0 = 0;Vector3 tmp_localPosition_0 = transform.localPosition;float tmpRef_x_0;Vector3 tmpRef_localPosition_0;tmp_localPosition_0.x = tmpRef_x_0 = tmp_x_0;transform.localPosition = tmpRef_localPosition_0 = tmp_localPosition_0;
-			gameObject.AddComponent(typeof(ScaleUpPong));
+			gameObject.AddComponent<ScaleUpPong>();
 			GetComponent<AudioSource>().Play();
 			Destroy(this);
 		}
