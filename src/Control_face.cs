@@ -39,13 +39,12 @@ public class Control_face : UnityEngine.MonoBehaviour {
     }
 
     public void FixedUpdate() {
-        bool joyRight_active = true;
         jump_delay -=Time.fixedDeltaTime;
         eye.transform.position = transform.position;
 		timer_velo -=Time.fixedDeltaTime;
 		// A jump is armed only when grounded (jump is not 2), mass is above zero and the 0.15 s
 		// jump_delay has run out.
-		if (joyRight.active == joyRight_active && !(jump_delay >=0)) {if (jump != 2 && weght>0) {jump = 1;} BroadcastMessage("AnimateState", 1);}
+		if (joyRight.active && !(jump_delay >=0)) {if (jump != 2 && weght>0) {jump = 1;} BroadcastMessage("AnimateState", 1);}
 		// Each jump costs 5 mass, alternates between two splash sounds and clears velocity, so
 		// jump height does not depend on how fast the hero was falling.
 		if (jump == 1) {jump = 2;if(!NoHeroPiece){CorrectWight(-5);} Instantiate(partSplash, transform.position, transform.rotation); if(!NoHeroPiece){Instantiate(HeroPiece, transform.position, transform.rotation);} s_hlup = 1 - s_hlup; if(s_hlup==1){s_hlup1.GetComponent<AudioSource>().Play();} if(s_hlup==0){s_hlup2.GetComponent<AudioSource>().Play();} GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0; GetComponent<Rigidbody2D>().AddForce(transform.up * 950);
@@ -58,17 +57,17 @@ public class Control_face : UnityEngine.MonoBehaviour {
 				// it does not cancel the wall jump.
 				if(!(timer_coll<=0)) {timer_move=0.2F;}timer_coll = -1; jump_delay=0.15F;}
 		if (CnControls.CnInputManager.GetAxis("Horizontal") != 0 ) 
-            {BroadcastMessage("AnimateState", 1); xImp = CnControls.CnInputManager.GetAxis("Horizontal"); float tmp_z_0 = heroMover.transform.localEulerAngles.z - xImp * Time.fixedDeltaTime * 500;Vector3 tmp_localEulerAngles_0 = heroMover.transform.localEulerAngles;float tmpRef_z_0;Vector3 tmpRef_localEulerAngles_0;tmp_localEulerAngles_0.z = tmpRef_z_0 = tmp_z_0;heroMover.transform.localEulerAngles = tmpRef_localEulerAngles_0 = tmp_localEulerAngles_0;
+            {BroadcastMessage("AnimateState", 1); xImp = CnControls.CnInputManager.GetAxis("Horizontal"); Vector3 moverAngles = heroMover.transform.localEulerAngles; moverAngles.z = heroMover.transform.localEulerAngles.z - xImp * Time.fixedDeltaTime * 500; heroMover.transform.localEulerAngles = moverAngles;
 			// Outside the wall jump window, steering clears horizontal velocity, so motion comes
 			// only from the Translate call below.
-			if(!(timer_velo >=0)){int tmp_x_0 = 0;Vector2 tmp_velocity_0 = GetComponent<Rigidbody2D>().velocity;float tmpRef_x_0;Vector2 tmpRef_velocity_0;tmp_velocity_0.x = tmpRef_x_0 = tmp_x_0;GetComponent<Rigidbody2D>().velocity = tmpRef_velocity_0 = tmp_velocity_0;}
+			if(!(timer_velo >=0)){Vector2 velocity = GetComponent<Rigidbody2D>().velocity; velocity.x = 0; GetComponent<Rigidbody2D>().velocity = velocity;}
 		
 		// The eye is mirrored by flipping the sign of its x scale, only when it faces the other
 		// way.
 		if (!(xImp >=0)) 
-			{side_eye = -1;if(!(eye.transform.localScale.x <=0)){float tmp_x_1 = eye.transform.localScale.x * -1; Vector3 tmp_localScale_0 = eye.transform.localScale;float tmpRef_x_1;Vector3 tmpRef_localScale_0;tmp_localScale_0.x = tmpRef_x_1 = tmp_x_1;eye.transform.localScale = tmpRef_localScale_0 = tmp_localScale_0; }} 
+			{side_eye = -1;if(!(eye.transform.localScale.x <=0)){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }} 
 		else
-			{if(!(eye.transform.localScale.x >=0)){float tmp_x_2 = eye.transform.localScale.x * -1; Vector3 tmp_localScale_1 = eye.transform.localScale;float tmpRef_x_2;Vector3 tmpRef_localScale_1;tmp_localScale_1.x = tmpRef_x_2 = tmp_x_2;eye.transform.localScale = tmpRef_localScale_1 = tmp_localScale_1; }side_eye = 1;}}else {BroadcastMessage("AnimateState", 0); xImp *= 0.9F;}
+			{if(!(eye.transform.localScale.x >=0)){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }side_eye = 1;}}else {BroadcastMessage("AnimateState", 0); xImp *= 0.9F;}
 		timer_move -= Time.fixedDeltaTime;
 		if (!(timer_move >=0)) {transform.Translate(new Vector3(xImp, 0, 0) * (Speed * Time.fixedDeltaTime));}
 		// While timer_coll runs, velocity is damped 30% per step to make wall contact sticky. It
@@ -85,7 +84,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
 		if (!(weght >=0)) {weght=0;}
 		if (!(weght <=100)) {weght=100;}
 		transform.localScale = new Vector3(0.65F + weght /500, 0.65F + weght /500, 0.65F + weght /500);
-		float tmp_x_0 = weght / 100f;Vector3 tmp_localScale_0 = GameObject.Find("oil_dinamic").transform.localScale;float tmpRef_x_0;Vector3 tmpRef_localScale_0;tmp_localScale_0.x = tmpRef_x_0 = tmp_x_0;GameObject.Find("oil_dinamic").transform.localScale = tmpRef_localScale_0 = tmp_localScale_0;
+		Vector3 oilScale = GameObject.Find("oil_dinamic").transform.localScale; oilScale.x = weght / 100f; GameObject.Find("oil_dinamic").transform.localScale = oilScale;
 	}
 
     public void OnTriggerEnter2D(Collider2D coll) {

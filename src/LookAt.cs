@@ -10,7 +10,7 @@ public class LookAt : UnityEngine.MonoBehaviour {
     public void Update() {
 		// Vector2.Angle is unsigned, so the sign is chosen by whether the target is above or
 		// below.
-		float tmp_z_0 = Vector2.Angle(Vector2.right, main.transform.position - transform.position); transform.eulerAngles = new Vector3(0, 0, (transform.position.y >= main.transform.position.y ? -tmp_z_0 : tmp_z_0));
+		float angle = Vector2.Angle(Vector2.right, main.transform.position - transform.position); transform.eulerAngles = new Vector3(0, 0, (transform.position.y >= main.transform.position.y ? -angle : angle));
 
     }
 

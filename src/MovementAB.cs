@@ -36,9 +36,7 @@ public class MovementAB : MonoBehaviour {
 	}
 
 	public virtual void Resets(){
-		Vector3 a;
-		a = new Vector3();
-		a = startMarker;
+		Vector3 a = startMarker;
 		startMarker = endMarker;
 		endMarker = a;
 		startTime = Time.time;

@@ -13,11 +13,10 @@ public class OnGem : MonoBehaviour {
 
 	public virtual void GetGem(){
 
-		bool yep = true;
 		// Marks this ID as collected before the gem total is increased.
 		PlayerPrefs.SetInt(ID, 1);
 		int gain = 5;
-		if (NoDestroy == yep) gain = 1;
+		if (NoDestroy) gain = 1;
 		PlayerPrefs.SetInt("Gem", PlayerPrefs.GetInt("Gem") + gain);
 
 		Debug.Log("GEM: "+PlayerPrefs.GetInt("Gem"));

@@ -13,26 +13,22 @@ public class ScaleWidth : MonoBehaviour {
 		
 		// Both axes start at 0.01 rather than zero, so the object is barely visible but never
 		// fully collapsed.
-		var s = 0.01f;
 		var localScale = transform.localScale;
-		localScale.x = s;
+		localScale.x = 0.01f;
 		transform.localScale = localScale;
-		s = 0.01f;
 		localScale = transform.localScale;
-		localScale.y = s;
+		localScale.y = 0.01f;
 		transform.localScale = localScale;
 	}
 
 	public virtual void Update () {
 		
 		{
-			var s = transform.localScale.x + Time.deltaTime*speed;
 			var localScale = transform.localScale;
-			localScale.x = s;
+			localScale.x += Time.deltaTime*speed;
 			transform.localScale = localScale;
-			s = transform.localScale.y + Time.deltaTime*speed;
 			localScale = transform.localScale;
-			localScale.y = s;
+			localScale.y += Time.deltaTime*speed;
 			transform.localScale = localScale;
 			// Only x is checked; since both axes grow by the same amount, y reaches 1 in the same
 			// frame.

@@ -15,7 +15,7 @@ public class SurvivalFire : MonoBehaviour {
 		if (speed == 0)
 			speed = 6;
 		
-		timer = 3+0.0f;
+		timer = 3;
 	}
 
 	public virtual void Update () {

@@ -22,9 +22,8 @@ public class SurvivalGeneration : MonoBehaviour {
 	// This function instantiates enemies at a certain position
 	public virtual void AddNewEnemy () {
 		
-		var index = 0;
 		// The int overload excludes enemy.Length, so every index is valid.
-		index = Random.Range(0, enemy.Length);
+		var index = Random.Range(0, enemy.Length);
 		Instantiate(enemy[index],new Vector3(x,0,0),enemy[index].transform.rotation);
 		x += 14;
 	}

@@ -44,17 +44,15 @@ public class menu : MonoBehaviour
         // then snaps to it. It never slides right, so "back" jumps straight to 0.
         if (transform.position.x > menuX)
         {
-            var num = transform.position.x - Time.deltaTime * 200f;
-            var vector = transform.position;
-            vector.x = num;
-            transform.position = vector;
+            var position = transform.position;
+            position.x = transform.position.x - Time.deltaTime * 200f;
+            transform.position = position;
         }
         else
         {
-            var num = menuX;
-            var vector2 = transform.position;
-            vector2.x = num;
-            transform.position = vector2;
+            var position = transform.position;
+            position.x = menuX;
+            transform.position = position;
         }
     }
 

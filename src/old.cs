@@ -19,13 +19,11 @@ public class old : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool t = true;
-
 		// Falls at speed times force; force climbs to 1.5, and while joyRight is active it is set
 		// to -2.5, which moves it up.
 		transform.Translate(-Vector3.up * Time.deltaTime * speed * force);
 		if (force < 1.5f) force += Time.deltaTime*2.5f;
-		if (joyRight.active == t) force = -2.5f;
+		if (joyRight.active) force = -2.5f;
 
 	}
 	

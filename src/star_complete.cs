@@ -16,7 +16,7 @@ public class star_complete : UnityEngine.MonoBehaviour {
 		// When the delay runs out, the star snaps to local x 0, starts ScaleUpPong, plays its
 		// sound and removes this timer.
 		if (!(timer >=0)) {
-			int tmp_x_0 = 0;Vector3 tmp_localPosition_0 = transform.localPosition;float tmpRef_x_0;Vector3 tmpRef_localPosition_0;tmp_localPosition_0.x = tmpRef_x_0 = tmp_x_0;transform.localPosition = tmpRef_localPosition_0 = tmp_localPosition_0;
+			Vector3 localPosition = transform.localPosition; localPosition.x = 0; transform.localPosition = localPosition;
 			gameObject.AddComponent<ScaleUpPong>();
 			GetComponent<AudioSource>().Play();
 			Destroy(this);
