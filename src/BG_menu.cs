@@ -19,9 +19,9 @@ public class BG_menu : MonoBehaviour
 
         if (transform.localPosition.x < -55)
         {
-            var vector = transform.localPosition;
-            vector.x = 55f;
-            transform.localPosition = vector;
+            var localPosition = transform.localPosition;
+            localPosition.x = 55f;
+            transform.localPosition = localPosition;
         }
     }
 

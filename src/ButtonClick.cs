@@ -16,9 +16,9 @@ public class ButtonClick : UnityEngine.MonoBehaviour {
 	}
 
 	public void Update() {
-		var  new_x = transform.localScale.x;
+		var x = transform.localScale.x;
 		timer += Time.deltaTime;
-		transform.localScale = new Vector3(new_x + Time.deltaTime*speed, new_x + Time.deltaTime*speed, new_x + Time.deltaTime*speed);
+		transform.localScale = new Vector3(x + Time.deltaTime*speed, x + Time.deltaTime*speed, x + Time.deltaTime*speed);
 		// Once full size is reached, the camera gets DoAction with this button, and only this
 		// component is removed.
 		if (!(transform.localScale.x <=start_x)) {

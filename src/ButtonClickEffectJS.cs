@@ -21,9 +21,9 @@ public class ButtonClickEffectJS : MonoBehaviour
 
     public virtual void Update()
     {
-        var num = transform.localScale.x;
+        var x = transform.localScale.x;
         timer += Time.deltaTime;
-        transform.localScale = new Vector3(num + Time.deltaTime * speed, num + Time.deltaTime * speed, num + Time.deltaTime * speed);
+        transform.localScale = new Vector3(x + Time.deltaTime * speed, x + Time.deltaTime * speed, x + Time.deltaTime * speed);
 
         if (transform.localScale.x > start_x)
         {

@@ -140,14 +140,14 @@ public class MainFunct : MonoBehaviour
         if (GoAway == 0)
         {
             GoAway = 1;
-            var vector = CurTime.transform.position;
-            vector.y = 999f;
-            CurTime.transform.position = vector;
+            var position = CurTime.transform.position;
+            position.y = 999f;
+            CurTime.transform.position = position;
             GameObject.Find("Canvas").active = false;
             GameObject.Find("Hero").active = false;
-            var vector2 = GameObject.Find("oil_meter").transform.position;
-            vector2.y = 999f;
-            GameObject.Find("oil_meter").transform.position = vector2;
+            var meterPosition = GameObject.Find("oil_meter").transform.position;
+            meterPosition.y = 999f;
+            GameObject.Find("oil_meter").transform.position = meterPosition;
         }
     }
 

@@ -14,8 +14,8 @@ public class ScaleDownPong : MonoBehaviour {
 	
 	public virtual void Update () {
 
-		float a = transform.localScale.x;
-		transform.localScale = new Vector3 (a + Time.deltaTime * speed, a + Time.deltaTime * speed, a + Time.deltaTime * speed);
+		float x = transform.localScale.x;
+		transform.localScale = new Vector3 (x + Time.deltaTime * speed, x + Time.deltaTime * speed, x + Time.deltaTime * speed);
 
 		if (transform.localScale.x > start_x){
 			transform.localScale = new Vector3(start_x, start_x, start_x);

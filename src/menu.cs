@@ -68,9 +68,9 @@ public class menu : MonoBehaviour
             // The y position of the Metrica object records which mode was picked: 1 play, 2
             // hardcore, 3 survival, and level number + 10.
             int metrica = 1;
-            var vectora = GameObject.Find("Metrica").transform.position;
-            vectora.y = metrica;
-            GameObject.Find("Metrica").transform.position = vectora;
+            var position = GameObject.Find("Metrica").transform.position;
+            position.y = metrica;
+            GameObject.Find("Metrica").transform.position = position;
         }
 
         if (hit.name == "back")
@@ -102,9 +102,9 @@ public class menu : MonoBehaviour
             GameObject.Find("UIData").GetComponent<UIData>().ShowAd("noshow");
             Application.LoadLevel("survival");
             int metrica = 3;
-            var vectora = GameObject.Find("Metrica").transform.position;
-            vectora.y = metrica;
-            GameObject.Find("Metrica").transform.position = vectora;
+            var position = GameObject.Find("Metrica").transform.position;
+            position.y = metrica;
+            GameObject.Find("Metrica").transform.position = position;
 
         }
 
@@ -117,9 +117,9 @@ public class menu : MonoBehaviour
                 PlayerPrefs.SetInt("Gem", PlayerPrefs.GetInt("Gem") - 1);
                 UpdateStaticMenu();
                 int metrica = 2;
-                var vectora = GameObject.Find("Metrica").transform.position;
-                vectora.y = metrica;
-                GameObject.Find("Metrica").transform.position = vectora;
+                var position = GameObject.Find("Metrica").transform.position;
+                position.y = metrica;
+                GameObject.Find("Metrica").transform.position = position;
                 Application.LoadLevel("hardcore");
             }
         }
@@ -127,9 +127,9 @@ public class menu : MonoBehaviour
         if (hit.tag == "ButtonLevel")
         {
             int metrica = int.Parse(hit.name) + 10;
-            var vectora = GameObject.Find("Metrica").transform.position;
-            vectora.y = metrica;
-            GameObject.Find("Metrica").transform.position = vectora;
+            var position = GameObject.Find("Metrica").transform.position;
+            position.y = metrica;
+            GameObject.Find("Metrica").transform.position = position;
             Application.LoadLevel(hit.name);
         }
 
