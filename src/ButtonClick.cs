@@ -21,7 +21,7 @@ public class ButtonClick : UnityEngine.MonoBehaviour {
 		transform.localScale = new Vector3(x + Time.deltaTime*speed, x + Time.deltaTime*speed, x + Time.deltaTime*speed);
 		// Once full size is reached, the camera gets DoAction with this button, and only this
 		// component is removed.
-		if (!(transform.localScale.x <=start_x)) {
+		if (transform.localScale.x > start_x) {
 			transform.localScale = new Vector3(start_x, start_x, start_x);
 			Camera.main.gameObject.BroadcastMessage("DoAction", gameObject);
 			Destroy(this);

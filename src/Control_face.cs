@@ -44,7 +44,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
 		timer_velo -=Time.fixedDeltaTime;
 		// A jump is armed only when grounded (jump is not 2), mass is above zero and the 0.15 s
 		// jump_delay has run out.
-		if (joyRight.active && !(jump_delay >=0)) {if (jump != 2 && weght>0) {jump = 1;} BroadcastMessage("AnimateState", 1);}
+		if (joyRight.active && jump_delay < 0) {if (jump != 2 && weght>0) {jump = 1;} BroadcastMessage("AnimateState", 1);}
 		// Each jump costs 5 mass, alternates between two splash sounds and clears velocity, so
 		// jump height does not depend on how fast the hero was falling.
 		if (jump == 1) {jump = 2;if(!NoHeroPiece){CorrectWight(-5);} Instantiate(partSplash, transform.position, transform.rotation); if(!NoHeroPiece){Instantiate(HeroPiece, transform.position, transform.rotation);} s_hlup = 1 - s_hlup; if(s_hlup==1){s_hlup1.GetComponent<AudioSource>().Play();} if(s_hlup==0){s_hlup2.GetComponent<AudioSource>().Play();} GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0; GetComponent<Rigidbody2D>().AddForce(transform.up * 950);
@@ -55,24 +55,24 @@ public class Control_face : UnityEngine.MonoBehaviour {
 					timer_velo = 0.2F;}
 				// If the wall contact timer is still running, steered movement pauses for 0.2 s so
 				// it does not cancel the wall jump.
-				if(!(timer_coll<=0)) {timer_move=0.2F;}timer_coll = -1; jump_delay=0.15F;}
+				if(timer_coll>0) {timer_move=0.2F;}timer_coll = -1; jump_delay=0.15F;}
 		if (CnControls.CnInputManager.GetAxis("Horizontal") != 0 ) 
             {BroadcastMessage("AnimateState", 1); xImp = CnControls.CnInputManager.GetAxis("Horizontal"); Vector3 moverAngles = heroMover.transform.localEulerAngles; moverAngles.z = heroMover.transform.localEulerAngles.z - xImp * Time.fixedDeltaTime * 500; heroMover.transform.localEulerAngles = moverAngles;
 			// Outside the wall jump window, steering clears horizontal velocity, so motion comes
 			// only from the Translate call below.
-			if(!(timer_velo >=0)){Vector2 velocity = GetComponent<Rigidbody2D>().velocity; velocity.x = 0; GetComponent<Rigidbody2D>().velocity = velocity;}
+			if(timer_velo < 0){Vector2 velocity = GetComponent<Rigidbody2D>().velocity; velocity.x = 0; GetComponent<Rigidbody2D>().velocity = velocity;}
 		
 		// The eye is mirrored by flipping the sign of its x scale, only when it faces the other
 		// way.
-		if (!(xImp >=0)) 
-			{side_eye = -1;if(!(eye.transform.localScale.x <=0)){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }} 
+		if (xImp < 0) 
+			{side_eye = -1;if(eye.transform.localScale.x > 0){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }} 
 		else
-			{if(!(eye.transform.localScale.x >=0)){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }side_eye = 1;}}else {BroadcastMessage("AnimateState", 0); xImp *= 0.9F;}
+			{if(eye.transform.localScale.x < 0){Vector3 eyeScale = eye.transform.localScale; eyeScale.x = eye.transform.localScale.x * -1; eye.transform.localScale = eyeScale; }side_eye = 1;}}else {BroadcastMessage("AnimateState", 0); xImp *= 0.9F;}
 		timer_move -= Time.fixedDeltaTime;
-		if (!(timer_move >=0)) {transform.Translate(new Vector3(xImp, 0, 0) * (Speed * Time.fixedDeltaTime));}
+		if (timer_move < 0) {transform.Translate(new Vector3(xImp, 0, 0) * (Speed * Time.fixedDeltaTime));}
 		// While timer_coll runs, velocity is damped 30% per step to make wall contact sticky. It
 		// counts down with deltaTime, which inside FixedUpdate equals the fixed step.
-		if (!(timer_coll >=0)) {side_jump=0;} else {GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0.7F ;timer_coll -= Time.deltaTime;}
+		if (timer_coll < 0) {side_jump=0;} else {GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0.7F ;timer_coll -= Time.deltaTime;}
     }
 
 	/// <summary>
@@ -81,8 +81,8 @@ public class Control_face : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public void CorrectWight (float c) {
 		weght += c;
-		if (!(weght >=0)) {weght=0;}
-		if (!(weght <=100)) {weght=100;}
+		if (weght < 0) {weght=0;}
+		if (weght > 100) {weght=100;}
 		transform.localScale = new Vector3(0.65F + weght /500, 0.65F + weght /500, 0.65F + weght /500);
 		Vector3 oilScale = GameObject.Find("oil_dinamic").transform.localScale; oilScale.x = weght / 100f; GameObject.Find("oil_dinamic").transform.localScale = oilScale;
 	}
@@ -99,13 +99,13 @@ public class Control_face : UnityEngine.MonoBehaviour {
 	public void OnCollisionExit2D(Collision2D coll) {
 		// Leaving the surface that was last touched re-arms the short wall timer and blocks
 		// jumping in the air.
-		if(CollEntered == coll.gameObject) {if(!(timer_coll<=0)){timer_coll=0.2F;}jump=2;}
+		if(CollEntered == coll.gameObject) {if(timer_coll>0){timer_coll=0.2F;}jump=2;}
 	}
 
 	public void OnCollisionStay2D(Collision2D coll) {
 		foreach (ContactPoint2D contact in coll.contacts) { Vector2 point = contact.point;
 			// A contact more than 0.25 below the centre counts as ground and gives a normal jump.
-			if(!(point.y>=transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
+			if(point.y<transform.position.y-0.25F){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
 		}
 	}
 
@@ -115,19 +115,19 @@ public class Control_face : UnityEngine.MonoBehaviour {
 	    foreach (ContactPoint2D contact in coll.contacts) { Vector2 point = contact.point;
             // A side contact is one more than 0.2 to the left or right of the centre. The wall
             // jump direction points away from that contact.
-            if ((point.x > transform.position.x + 0.2F) || (!(point.x >= transform.position.x - 0.2F))) {
-                if (point.y<transform.position.y + 0.2F && !(point.y <= transform.position.y - 0.2F)) {
-                    if (!(jump_delay>=0)) {
+            if ((point.x > transform.position.x + 0.2F) || (point.x < transform.position.x - 0.2F)) {
+                if (point.y<transform.position.y + 0.2F && point.y > transform.position.y - 0.2F) {
+                    if (jump_delay<0) {
                     jump=0;GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0 ;
-                    if (!(point.x <=transform.position.x)){side_jump=-1;}
-                    if (!(point.x >=transform.position.x)){side_jump=1;}
+                    if (point.x > transform.position.x){side_jump=-1;}
+                    if (point.x < transform.position.x){side_jump=1;}
                     timer_coll = 0.4F;
                     CollEntered = coll.gameObject;}
                 }
             }
-            if (!(point.y>=transform.position.y-0.25F)){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
+            if (point.y<transform.position.y-0.25F){jump=0;side_jump=0;timer_coll=-1;CollEntered = coll.gameObject;}
             // Contact above the head stops motion and starts the same 0.4 s sticky timer.
-            if (!(point.y<=transform.position.y+0.25F)){ GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0 ;
+            if (point.y>transform.position.y+0.25F){ GetComponent<Rigidbody2D>().velocity = GetComponent<Rigidbody2D>().velocity * 0 ;
                     timer_coll = 0.4F;
                         CollEntered = coll.gameObject;}
             }

@@ -60,7 +60,7 @@ public class EmptyGeneration : UnityEngine.MonoBehaviour {
 	public void Update() {
 		// Once the chunk is 40 units behind the hero, it asks the generator for a new chunk and
 		// removes itself.
-		if (!(transform.position.x >=Hero.transform.position.x-40)) { GameObject.Find("_SURVIVAL_GENERATION").BroadcastMessage("AddNewEnemy");Destroy(gameObject); }
+		if (transform.position.x < Hero.transform.position.x-40) { GameObject.Find("_SURVIVAL_GENERATION").BroadcastMessage("AddNewEnemy");Destroy(gameObject); }
 	}
 
     public void Main () {

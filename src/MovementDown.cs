@@ -16,7 +16,7 @@ public class MovementDown : UnityEngine.MonoBehaviour {
     public void Update() {
 		LateStart -= Time.deltaTime;
 		// Movement waits until LateStart seconds have passed.
-		if (!(LateStart >=0)) {transform.Translate(Vector3.up * Time.deltaTime * speed);}
+		if (LateStart < 0) {transform.Translate(Vector3.up * Time.deltaTime * speed);}
     }
 
     public void Main () {

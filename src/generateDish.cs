@@ -21,7 +21,7 @@ public class generateDish : UnityEngine.MonoBehaviour {
 		dest_segment2 = 0.5F / count_segment;
 		dest_segment = dest_segment2;
 		size_segment2 =  (size_segment-0.22F) / count_segment;
-		while (!(count_segment<=0)) {
+		while (count_segment>0) {
 			GameObject Clone = Instantiate(s1, s1.transform.position, s1.transform.rotation);
 			Clone.GetComponent<DistanceJoint2D>().distance = dest_segment;
 			Clone.transform.localScale = new Vector3(size_segment, size_segment, size_segment);
