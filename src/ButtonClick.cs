@@ -23,7 +23,7 @@ public class ButtonClick : UnityEngine.MonoBehaviour {
 		// component is removed.
 		if (transform.localScale.x > start_x) {
 			transform.localScale = new Vector3(start_x, start_x, start_x);
-			Camera.main.gameObject.BroadcastMessage("DoAction", gameObject);
+			Camera.main.BroadcastMessage("DoAction", gameObject);
 			Destroy(this);
 		}
 	}

@@ -90,7 +90,7 @@ public class Control_face : UnityEngine.MonoBehaviour {
     public void OnTriggerEnter2D(Collider2D coll) {
         // The grandparent of the health trigger is destroyed, so the trigger must sit two levels
         // below the pickup root.
-        if (coll.gameObject.name == "trigHealth") {CorrectWight(5); Destroy(coll.transform.parent.transform.parent.gameObject); Instantiate(partSplash, transform.position, transform.rotation);}
+        if (coll.gameObject.name == "trigHealth") {CorrectWight(5); Destroy(coll.transform.parent.parent.gameObject); Instantiate(partSplash, transform.position, transform.rotation);}
         if (coll.gameObject.tag == "Finish") {Camera.main.BroadcastMessage("SetFinish", 1);}
         if (coll.gameObject.tag == "Gem") {Destroy(coll.gameObject); coll.BroadcastMessage("GetGem");}
         if (coll.gameObject.tag == "Secret") {Destroy(coll.gameObject); coll.BroadcastMessage("GetSecret");}

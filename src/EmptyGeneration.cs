@@ -15,22 +15,22 @@ public class EmptyGeneration : UnityEngine.MonoBehaviour {
 		foreach (Transform child  in transform) {
 
 			if (child.name=="links1"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(0,11); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(0,11); child.localPosition = localPosition;continue;
 			}
 			if (child.name=="links2"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(1,9); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(1,9); child.localPosition = localPosition;continue;
 			}
 			if (child.name=="links3"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(-1,10); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(-1,10); child.localPosition = localPosition;continue;
 			}
 			if (child.name=="plesen1"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(0,11); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(0,11); child.localPosition = localPosition;continue;
 			}
 			if (child.name=="plesen2"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(0,11); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(0,11); child.localPosition = localPosition;continue;
 			}
 			if (child.name=="plesen3"){
-				Vector3 localPosition = child.transform.localPosition; localPosition.x = Random.Range(0,11); child.transform.localPosition = localPosition;continue;
+				Vector3 localPosition = child.localPosition; localPosition.x = Random.Range(0,11); child.localPosition = localPosition;continue;
 			}
 			// Every other child is handed to RandomType, which only acts when type is 1.
 			RandomType(child.gameObject);

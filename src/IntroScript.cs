@@ -19,7 +19,7 @@ public class IntroScript : UnityEngine.MonoBehaviour {
 		if (timer > 15 && step == 0) {step = 1;GameObject.Find("bpixel").AddComponent<AlphaBgSdw>();GameObject.Find("bpixel").GetComponent<AlphaBgSdw>().speed = 0.05F;GameObject.Find("bpixel").GetComponent<AlphaBgSdw>().alphas = 0;}
 		// A second fader is added here and the first is not removed.
 		if (timer > 42 && step == 1) {step = 2;GameObject.Find("bpixel").AddComponent<AlphaBgSdw>();GameObject.Find("bpixel").GetComponent<AlphaBgSdw>().speed = 0.1F;GameObject.Find("bpixel").GetComponent<AlphaBgSdw>().alphas = 1;}
-		if (timer > 54 && step == 2) {step = 3;Destroy(gameObject.GetComponent<MovementDown>());}
+		if (timer > 54 && step == 2) {step = 3;Destroy(GetComponent<MovementDown>());}
     }
 
     public void Main () {

@@ -246,7 +246,7 @@ public class MainFunct : MonoBehaviour
 
         print("2");
         dead = d;
-        Destroy(GameObject.Find("eye").gameObject);
+        Destroy(GameObject.Find("eye"));
         // A negative start gives a pause before the shade becomes visible.
         bgtimer = -1.5f;
     }

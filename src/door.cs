@@ -19,7 +19,7 @@ public class door : MonoBehaviour {
 			if (wall.transform.localPosition.y < minY){
 				// After a permanent open, both this script and the wall are gone.
 				Destroy(this);
-				Destroy(wall.gameObject);
+				Destroy(wall);
 			}
 		}
 

@@ -4,7 +4,7 @@ using UnityEngine;
 public class lessClick : MonoBehaviour {
 
 	public virtual void Update () {
-		if (Input.GetMouseButtonDown(0) == true){
+		if (Input.GetMouseButtonDown(0)){
 			Destroy(gameObject);
 			Time.timeScale = 1f;
 		}

@@ -135,8 +135,8 @@ public class menu : MonoBehaviour
 
         if (hit.tag == "Skin")
         {
-            hit.gameObject.AddComponent<ButtonClickEffectJS>();
-            hit.gameObject.BroadcastMessage("ClickSkin");
+            hit.AddComponent<ButtonClickEffectJS>();
+            hit.BroadcastMessage("ClickSkin");
         }
     }
 

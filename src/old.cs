@@ -9,8 +9,6 @@ public class old : MonoBehaviour
 	private float force;
 	private float speed;
 	
-	public old(){}
-	
 	public virtual void Start ()
 	{
 		speed = 5;
